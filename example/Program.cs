@@ -22,8 +22,9 @@ public class Scene
         var screen = scene.screen = new GameObject("carselection").AddComponent<carselectionbuttons>();
         screen.cars = Enumerable.Range(0, 5).Select(i => new GameObject("car" + i)).ToArray();
         screen.lockstexts = Enumerable.Range(1, 4).Select(i => new GameObject("lock" + i)).ToArray();
-        screen.sliders = new[] { "speed", "handling", "braking" }.Select(n => new GameObject(n).AddComponent<Slider>()).ToArray();
-        screen.mytexts = new[] { "speed", "handling", "braking" }.Select(n => new GameObject(n).AddComponent<Text>()).ToArray();
+        var stats = new[] { "speed", "handling", "braking" };
+        screen.sliders = stats.Select(n => new GameObject(n).AddComponent<Slider>()).ToArray();
+        screen.mytexts = stats.Select(n => new GameObject(n).AddComponent<Text>()).ToArray();
         screen.soundplay = new GameObject("soundplay");
         screen.soundplay.AddComponent<AudioSource>();
         screen.UNLOCKBUTTON = new GameObject("UNLOCK");
@@ -52,10 +53,12 @@ public class Scene
         for (int i = 0; i < 50; i++) Engine.Frame(0.02f);
     }
 
+    public int ShownCar() => Array.FindIndex(screen.cars, c => c.activeSelf);
+
     public string Describe()
     {
         var camera = follow.transform;
-        return $"counter {carselectionbuttons.counter}, car{Array.FindIndex(screen.cars, c => c.activeSelf)} shown | "
+        return $"counter {carselectionbuttons.counter}, car{ShownCar()} shown | "
             + string.Join(" | ", screen.mytexts.Select(t => Regex.Replace(t.text, " +", " "))) + " | sliders "
             + string.Join(" ", screen.sliders.Select(s => s.value)) + " | lock texts on: ["
             + string.Join(",", screen.lockstexts.Where(l => l.activeSelf).Select(l => l.name)) + "] | "

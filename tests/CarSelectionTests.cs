@@ -17,24 +17,22 @@ public class CarSelectionTests : IDisposable
         foreach (var key in new[] { "coins", "vehicle1", "vehicle2" }) PlayerPrefs.SetInt(key, 0);
     }
 
-    int ShownCar() => Array.FindIndex(scene.screen.cars, c => c.activeSelf);
-
     [Fact]
     public void NextAndBackBrowseTheFiveCarsAndWrapRound()
     {
         scene.Press("next");
         scene.Press("next");
-        Assert.Equal(2, ShownCar());
+        Assert.Equal(2, scene.ShownCar());
         Assert.EndsWith(" 50", scene.screen.mytexts[0].text);
         Assert.Equal(0.9f, scene.screen.sliders[1].value);
         scene.Press("not a button");
         Assert.Equal(2, carselectionbuttons.counter);
         for (int i = 0; i < 3; i++) scene.Press("next");
         Assert.Equal(0, carselectionbuttons.counter);
-        Assert.Equal(0, ShownCar());
+        Assert.Equal(0, scene.ShownCar());
         scene.Press("back");
         Assert.Equal(4, carselectionbuttons.counter);
-        Assert.Equal(4, ShownCar());
+        Assert.Equal(4, scene.ShownCar());
         Assert.EndsWith(" 100", scene.screen.mytexts[2].text);
     }
 

@@ -103,5 +103,9 @@ public class CarSelectionTests : IDisposable
         Assert.Equal(car.x, camera.position.x, 0.01f);
         Assert.Equal(MathF.Atan2(5, 10) * 180 / MathF.PI, camera.eulerAngles.x, 0.01f);
         Assert.Equal(0f, camera.eulerAngles.y, 0.01f);
+
+        scene.player.SetActive(false);
+        scene.Press("next");
+        Assert.Equal(car.z - 10, camera.position.z, 0.01f);
     }
 }

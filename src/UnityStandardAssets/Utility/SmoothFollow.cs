@@ -20,7 +20,8 @@ namespace UnityStandardAssets.Utility
 
         private void LateUpdate()
         {
-            target =GameObject.FindGameObjectWithTag("Player").transform;
+            GameObject player = GameObject.FindGameObjectWithTag("Player");
+            target = player ? player.transform : null;
             // Early out if we don't have a target
             if (!target)
                 return;
